@@ -57,8 +57,7 @@ namespace DUtilReasoning
         //Method for user input, used by InputToArray.(singular variable).
         private double TakeUserInput()
         {
-            double UserInput = Convert.ToDouble(Console.ReadLine());
-            return UserInput;
+            return Convert.ToDouble(Console.ReadLine());
         }
 
         //Batch method that takes the thirst, hunger, sleep, happiness and morale values and inputs them into an array.
@@ -80,9 +79,7 @@ namespace DUtilReasoning
 
             // Morale is the plain sum of the four needs, so by default it is the largest entry and
             // gets the heaviest weight. With 1, 2, 3 and 4 it is 10.
-            double Morale = Thirst + Hunger + Sleep + Happiness;
-
-            return Morale;
+            return Thirst + Hunger + Sleep + Happiness;
         }
 
         //Fills an array with user input.
@@ -148,8 +145,7 @@ namespace DUtilReasoning
         {
             // Seeds from the low bits of the current clock ticks, so each call builds a fresh
             // generator.
-            int ticks = (int)DateTime.Now.Ticks;
-            var rnd = new Random(ticks);
+            var rnd = new Random((int)DateTime.Now.Ticks);
             // NextDouble is in [0, 1), so the result is in [0, max) and never equals the total.
             return rnd.NextDouble() * max;
         }
