@@ -136,7 +136,7 @@ namespace DUtilReasoning
 
             //Find a random number between 0 and total value of TempSum
             double RandomResult = RandomDouble(TempSum);
-            Console.WriteLine("The result of FindRandom is: " + Convert.ToString(RandomResult));
+            Console.WriteLine("The result of FindRandom is: " + RandomResult);
             return RandomResult;
         }
 
